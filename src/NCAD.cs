@@ -12,10 +12,10 @@ namespace NewCAD.Platform
 	public class NCAD : IDisposable
 	{
 		/// <summary>
-		/// Single native model behind all calls on this instance. The raw reads at offsets 28, 33
-		/// to 36 and 80 index into the object this returns, so they stay correct only while the
-		/// native memory layout is unchanged. Two NCAD instances each own a separate model and do
-		/// not share state through this field.
+		/// Single native model behind all calls on this instance. The raw reads at offset 28, at the
+		/// four flag bytes after that pointer and at 80 index into the object this returns, so they
+		/// stay correct only while the native memory layout is unchanged. Two NCAD instances each
+		/// own a separate model and do not share state through this field.
 		/// </summary>
 		private readonly NewCAD.Platform.NcadModel ncad = new NewCAD.Platform.NcadModel();
 
@@ -298,7 +298,7 @@ namespace NewCAD.Platform
 
 		public unsafe int GetObjColB()
 		{
-			return Module.GetBGColB(ncad.op_FunctionCall());
+			return Module.GetObjColB(ncad.op_FunctionCall());
 		}
 
 		public unsafe void SetBackgroundColor(int theRed, int theGreen, int theBlue)
@@ -2407,6 +2407,18 @@ namespace NewCAD.Platform
 		}
 
 		/// <summary>
+		/// The text is copied to native memory for the call and freed right after it.
+		/// </summary>
+		public unsafe int CreateFlatText(string text, int wx, int wy)
+		{
+			char* pText = SysString2TCHAR(text);
+			int result = Module.CreateFlatText(ncad.op_FunctionCall(), pText, wx, wy);
+			Marshal.FreeHGlobal((IntPtr)pText);
+			Module.SetFocus(*(int*)((byte*)ncad.op_FunctionCall() + 80));
+			return result;
+		}
+
+		/// <summary>
 		/// Width is a double at creation, while SetFlatLineWidth takes an int. A fractional width
 		/// such as 1.5 can only be set here; changing it later through SetFlatLineWidth(1) drops
 		/// the fraction.
@@ -2641,16 +2653,15 @@ namespace NewCAD.Platform
 		/// </summary>
 		public unsafe string GetProcInfo(ref bool isGetPoint, ref bool isGetAngle, ref bool isGetValue, ref bool isGetEnt)
 		{
-			// Bytes 33, 34, 35 and 36 are read one byte each. Any nonzero byte gives true.
-			isGetPoint = *((byte*)ncad.op_FunctionCall() + 33) != 0;
-			isGetAngle = *((byte*)ncad.op_FunctionCall() + 34) != 0;
-			isGetValue = *((byte*)ncad.op_FunctionCall() + 35) != 0;
-			isGetEnt = *((byte*)ncad.op_FunctionCall() + 36) != 0;
+			// The four flag bytes start one byte after the char pointer at 28 ends: 33 to 36 in a
+			// 32-bit process, 37 to 40 in a 64-bit one. Any nonzero byte gives true.
+			isGetPoint = *((byte*)ncad.op_FunctionCall() + 28 + sizeof(char*) + 1) != 0;
+			isGetAngle = *((byte*)ncad.op_FunctionCall() + 28 + sizeof(char*) + 2) != 0;
+			isGetValue = *((byte*)ncad.op_FunctionCall() + 28 + sizeof(char*) + 3) != 0;
+			isGetEnt = *((byte*)ncad.op_FunctionCall() + 28 + sizeof(char*) + 4) != 0;
 			// A char pointer stored at offset 28 is dereferenced. new string copies UTF-16
 			// characters up to the terminating null, so later native changes do not alter the
-			// returned string. The flag bytes start at 33, which fits only when this pointer spans
-			// 28..31, i.e. 4 bytes in a 32-bit process. An 8-byte pointer would cover 28..35 and
-			// overlap bytes 33 to 35.
+			// returned string.
 			string result = new string(*(char**)((byte*)ncad.op_FunctionCall() + 28));
 			// Runs after all reads, so refocusing cannot affect the values handed back.
 			Module.SetFocus(*(int*)((byte*)ncad.op_FunctionCall() + 80));

@@ -26,4 +26,11 @@ static class Cad
 			cad.AddOne2DVertex(xy[i], xy[i + 1], 0);
 		return cad.PolyLine2D(true);
 	}
+
+	/// <summary>A solid revolved from a unit square at x, which spans x to x + 1 and 0 to 1.</summary>
+	public static int Solid(NCAD cad, double x)
+	{
+		int square = Loop(cad, x, 0, x + 1, 0, x + 1, 1, x, 1);
+		return cad.Revol(square, square);
+	}
 }

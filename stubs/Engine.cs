@@ -157,4 +157,7 @@ internal static unsafe partial class Module
 
 	/// <summary>A curve's points with the first repeated at the end when it is closed.</summary>
 	static List<double[]> Path(Ent e) => e.Closed ? e.Pts.Append(e.Pts[0]).ToList() : e.Pts;
+
+	/// <summary>A curve's segments as pairs of consecutive points, the closing one included.</summary>
+	static IEnumerable<(double[] From, double[] To)> Segments(Ent e) => Path(e).Zip(Path(e).Skip(1));
 }

@@ -154,7 +154,7 @@ internal static unsafe partial class Module
 	public static double GetEntLength(void* p, int id)
 	{
 		Ent e = E(p, id);
-		return e?.IsCurve == true ? Path(e).Zip(Path(e).Skip(1), Dist).Sum() : 0;
+		return e?.IsCurve == true ? Segments(e).Sum(q => Dist(q.From, q.To)) : 0;
 	}
 
 	/// <summary>A mesh's triangle area, or a closed loop's area by Newell's formula.</summary>
@@ -166,7 +166,7 @@ internal static unsafe partial class Module
 		if (e?.IsCurve != true || !e.Closed)
 			return 0;
 		double[] n = [0, 0, 0];
-		foreach (var (a, b) in Path(e).Zip(Path(e).Skip(1)))
+		foreach (var (a, b) in Segments(e))
 			n = Sub(n, Cross(b, a)); // adds a x b
 		return Norm(n) / 2;
 	}

@@ -48,7 +48,7 @@ internal static unsafe partial class Module
 		if (e.Type == 9)
 			m.ExplodeIDs = e.From.Select(part => { Ent c = m.Ents[part - 1].Copy(); (c.Id, c.Alive) = (m.Ents.Count + 1, true); m.Ents.Add(c); return c.Id; }).ToList();
 		else
-			m.ExplodeIDs = Path(e).Zip(Path(e).Skip(1), (a, b) => Make(p, e.Type, [], null, [a, b])).ToList();
+			m.ExplodeIDs = Segments(e).Select(q => Make(p, e.Type, [], null, [q.From, q.To])).ToList();
 		Delete(p, id);
 		return 1;
 	}

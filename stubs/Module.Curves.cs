@@ -196,8 +196,9 @@ internal static unsafe partial class Module
 			{
 				double[] r = Sub(a[i], a[i - 1]), s = Sub(b[j], b[j - 1]), q = Sub(b[j - 1], a[i - 1]);
 				double d = r[0] * s[1] - r[1] * s[0], t = (q[0] * s[1] - q[1] * s[0]) / d, u = (q[0] * r[1] - q[1] * r[0]) / d;
-				if (d != 0 && (inf1 || t >= 0 && t <= 1) && (inf2 || u >= 0 && u <= 1))
-					results.Add([a[i - 1][0] + t * r[0], a[i - 1][1] + t * r[1], a[i - 1][2] + t * r[2]]);
+				double[] x = [a[i - 1][0] + t * r[0], a[i - 1][1] + t * r[1], a[i - 1][2] + t * r[2]];
+				if (d != 0 && (inf1 || t >= 0 && t <= 1) && (inf2 || u >= 0 && u <= 1) && !results.Any(y => Dist(x, y) < 1e-9))
+					results.Add(x);
 			}
 		M(p).Results = results.SelectMany(x => x).ToList();
 		return (short)results.Count;

@@ -88,5 +88,10 @@ public class CurveTests
 		Assert.Equal(1, cad.GetEntIntersectPoints(square, line, false));
 		Assert.Equal(2, cad.GetEntIntersectPoints(square, line, true));
 		Assert.Equal((2.0, 0.0, 2.0, 3.0), (cad.GetResultValue(0), cad.GetResultValue(1), cad.GetResultValue(3), cad.GetResultValue(4)));
+		cad.Clear3DPtBuf();
+		cad.AddOne3DVertex(0, 0, 0);
+		cad.AddOne3DVertex(4, 3, 0);
+		Assert.Equal(2, cad.GetEntIntersectPoints(square, cad.PolyLine3D(false), false));
+		Assert.Equal((0.0, 0.0, 4.0, 3.0), (cad.GetResultValue(0), cad.GetResultValue(1), cad.GetResultValue(3), cad.GetResultValue(4)));
 	}
 }

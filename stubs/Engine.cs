@@ -155,6 +155,9 @@ internal static unsafe partial class Module
 
 	static double Dist(double[] a, double[] b) => Math.Sqrt((a[0] - b[0]) * (a[0] - b[0]) + (a[1] - b[1]) * (a[1] - b[1]) + (a[2] - b[2]) * (a[2] - b[2]));
 
+	/// <summary>Copies of the points, so later edits of the source do not reach them.</summary>
+	static List<double[]> Copies(IEnumerable<double[]> pts) => pts.Select(q => (double[])q.Clone()).ToList();
+
 	/// <summary>A curve's points with the first repeated at the end when it is closed.</summary>
 	static List<double[]> Path(Ent e) => e.Closed ? e.Pts.Append(e.Pts[0]).ToList() : e.Pts;
 

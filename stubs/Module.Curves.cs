@@ -16,7 +16,7 @@ internal static unsafe partial class Module
 	/// <summary>A curve from copies of two points or more; a 2D point keeps its bulge as a fourth value.</summary>
 	static int Curve(void* p, short type, IEnumerable<double[]> pts, int isClose)
 	{
-		List<double[]> copy = pts.Select(q => (double[])q.Clone()).ToList();
+		List<double[]> copy = Copies(pts);
 		return copy.Count < 2 ? 0 : Make(p, type, [], null, copy, isClose != 0);
 	}
 
@@ -108,7 +108,7 @@ internal static unsafe partial class Module
 	/// <summary>Gives the NURBS entity the buffers' points, knots, weights and multiplicities.</summary>
 	static void SetNURBSData(Model m, Ent e, short degree, int periodic)
 	{
-		e.Pts = m.Pt3.Select(q => (double[])q.Clone()).ToList();
+		e.Pts = Copies(m.Pt3);
 		(e.Knots, e.Weights, e.Multiplicities) = (m.Knots.ToList(), m.Weights.ToList(), m.Multiplicities.ToList());
 		(e.Degree, e.Periodic) = (degree, periodic != 0);
 	}
@@ -129,7 +129,7 @@ internal static unsafe partial class Module
 			return 0;
 		m.Nurbs = e;
 		m.Pt3.Clear();
-		m.Pt3.AddRange(e.Pts.Select(q => (double[])q.Clone()));
+		m.Pt3.AddRange(Copies(e.Pts));
 		(m.Knots, m.Weights, m.Multiplicities) = (e.Knots.ToList(), e.Weights.ToList(), e.Multiplicities.ToList());
 		return 1;
 	}

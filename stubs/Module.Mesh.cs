@@ -9,8 +9,8 @@ internal static unsafe partial class Module
 	/// <summary>A mesh entity (or a solid of that type) from copies of its vertices and triangles; 0 without a triangle.</summary>
 	static int NewMesh(void* p, short type, IEnumerable<double[]> vertices, IEnumerable<double[]> triangles, int[] from)
 	{
-		List<double[]> tris = triangles.Select(t => (double[])t.Clone()).ToList();
-		int id = tris.Count == 0 ? 0 : Make(p, type, from, IsAny, vertices.Select(q => (double[])q.Clone()).ToList());
+		List<double[]> tris = Copies(triangles);
+		int id = tris.Count == 0 ? 0 : Make(p, type, from, IsAny, Copies(vertices));
 		if (id != 0)
 			E(p, id).Tris = tris;
 		return id;

@@ -34,7 +34,7 @@ internal static unsafe partial class Module
 	public static int BSPlineSurface(void* p)
 	{
 		double[] grid = M(p).Settings.GetValueOrDefault("SetSurfaceGrid", [2, 2]);
-		return M(p).Pt3.Count < grid[0] * grid[1] ? 0 : Make(p, 5, [], null, M(p).Pt3.Select(q => (double[])q.Clone()).ToList());
+		return M(p).Pt3.Count < grid[0] * grid[1] ? 0 : Make(p, 5, [], null, Copies(M(p).Pt3));
 	}
 
 	public static int Edge3Surface(void* p, int ent1, int ent2, int ent3) => Make(p, 5, [ent1, ent2, ent3], IsCurve);

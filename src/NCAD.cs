@@ -17,7 +17,7 @@ namespace NewCAD.Platform
 		/// stay correct only while the native memory layout is unchanged. Two NCAD instances each
 		/// own a separate model and do not share state through this field.
 		/// </summary>
-		private readonly NewCAD.Platform.NcadModel ncad = new NewCAD.Platform.NcadModel();
+		private readonly NcadModel ncad = new NcadModel();
 
 		/// <summary>
 		/// This and the next three fields are built with the instance. In the shown code they are

@@ -44,13 +44,11 @@ namespace NewCAD.Platform
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool InitViewer(IntPtr theWnd)
 		{
-			// The pointer is converted once and used twice, so the stored field and the native
-			// call always see the same address.
-			void* pointer = theWnd.ToPointer();
-			hwnd = (HWND__*)pointer;
+			// The stored field and the native call see the same address.
+			hwnd = (HWND__*)theWnd.ToPointer();
 			// The native result is returned unchanged. This call does not restore focus
 			// afterwards.
-			return Module.InitViewer(ncad.op_FunctionCall(), (HWND__*)pointer);
+			return Module.InitViewer(ncad.op_FunctionCall(), hwnd);
 		}
 
 		public unsafe void RedrawView()
@@ -2789,8 +2787,7 @@ namespace NewCAD.Platform
 		/// </summary>
 		private unsafe char* SysString2TCHAR(string s)
 		{
-			IntPtr intPtr = Marshal.StringToHGlobalUni(s);
-			return (char*)intPtr.ToPointer();
+			return (char*)Marshal.StringToHGlobalUni(s);
 		}
 
 		public void Destroy()
